@@ -1,0 +1,72 @@
+using Dorsarel.GitParser;
+using System.Collections.Generic;
+using System.Windows;
+using System.Collections.Concurrent;
+using System.Net.Http;
+
+namespace Dorsarel
+{
+    public partial class App : Application
+    {
+        private OperationsDispatcher operationController;
+        private DatabaseDispatcher databaseController;
+        private DorsarelLog log;
+
+        private UpdateManager appUpdateManager;
+        private Commands.CommandCollector commandCollector;
+        private List<Issues.IssueDescription> issues;
+
+        public ResourceDictionary OuterTheme;
+        public ICSharpCode.AvalonEdit.Highlighting.IHighlightingDefinition Highlighting;
+        private bool themeIsLoaded;
+
+        public OperationsDispatcher OperationController
+        {
+            get
+            {
+                return operationController;
+            }
+            private set
+            {
+                operationController = value;
+            }
+        }
+
+        public DatabaseDispatcher DatabaseController
+        {
+            get
+            {
+                return databaseController;
+            }
+            private set
+            {
+                databaseController = value;
+            }
+        }
+
+        public DorsarelLog Log
+        {
+            get
+            {
+                return log;
+            }
+            private set
+            {
+                log = value;
+            }
+        }
+
+        public UpdateManager AppUpdateManager
+        {
+            get => appUpdateManager;
+            private set
+            {
+                appUpdateManager = value;
+            }
+        }
+
+        public Commands.CommandCollector CommandCollector { get => commandCollector; }
+        public Commands.CommandDefinitionCollection CommandDefinitions { get => CommandCollector.CommandDefinitions; }
+        public List<Issues.IssueDescription> Issues { get => issues; }
+    }
+}

@@ -1,0 +1,33 @@
+#region Reference
+
+using System.Windows;
+using System.Windows.Controls;
+
+using ICSharpCode.AvalonEdit;
+
+#endregion
+
+namespace Dorsarel.ContextMenus
+{
+    /// <summary>
+    /// Paste action bound to the editor set in Editor.
+    /// </summary>
+    public class AvalonPasteMenuItem:
+        MenuItem
+    {
+        #region Fields
+
+        private TextEditor _editor;
+
+        #endregion
+        #region Properties
+
+        public TextEditor Editor
+        {
+            get;
+            set;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,473 @@
+#region References
+
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+
+using Dorsarel.Extensions;
+
+using DiffMatchPatch;
+
+#endregion
+
+namespace Dorsarel.GitParser
+{
+    public partial class Repository
+    {
+        #region Constants
+
+        /// <summary>
+        /// Gets how many characters Git uses to represent a commit id.
+        /// </summary>
+
+        public const int ShortHashLenght = 7;
+
+        #endregion
+        #region Fields
+
+        public static readonly char NewLine;
+        private string _workingDirectory;
+        private string _baseDirectory;
+
+        #endregion
+        #region Properties
+
+        /// <summary>
+        /// Gets the path of the working directory for a Git repository.
+        /// </summary>
+
+        public string WorkingDirectory
+        {
+            get;
+            private set;
+        }
+
+        /// <summary>
+        /// Gets the path of the base directory in a Git repository.
+        /// </summary>
+
+        public string BaseDirectory
+        {
+            get;
+            private set;
+        }
+
+        /// <summary>
+        /// Gets the current branch.
+        /// </summary>
+
+        public string Head
+        {
+            get
+            {
+                // silent suppresses error reporting, because failure is an expected state here.
+                if(!this.TryRunCommand("rev-parse --abbrev-ref HEAD", out string head, silent: true))
+                {
+                    // If the command fails, it means the repository is empty (no commits), therefore the
+                    // HEAD is undefined.
+                    head = Empty.String;
+                }
+
+                return head;
+            }
+        }
+
+        /// <summary>
+        /// Gets the status of the repository: its file sources, and the merge state when a file is unmerged.
+        /// </summary>
+
+        public IEnumerable<object> Status
+        {
+            get
+            {
+                // Opens the request before any git file or command is touched.
+                this.OpenRequest(true);
+
+                var hasUnmergedFile = false;
+                var mergeParamCarry = new FileInfo(this.GetNativeGitPath("ORIG_HEAD"));
+                var cherryPickParamCarry = new FileInfo(this.GetNativeGitPath("CHERRY_PICK_HEAD"));
+                // Merge state needs both a head marker file and MERGE_MSG; otherwise unmerged
+                // files are reported as Caused.
+                var isInMergeState = (mergeParamCarry.Exists || cherryPickParamCarry.Exists)
+                                     && new FileInfo(this.GetNativeGitPath("MERGE_MSG")).Exists;
+
+                foreach(var line in linesFromGitStatus(this))
+                {
+                    // Only unmerged entries matter in this first pass; normal changes come from
+                    // the short status below.
+                    if(!line.StartsWith(Symbol.OpeningForUnmergedStatusChar))
+                        continue;
+
+                    hasUnmergedFile = true;
+
+                    // Fixed offsets assume the long status line layout: character 57 is the
+                    // status, the path starts at 59.
+                    var change = $"{FileSourceStatus.UnmergedByUs.ToSymbol()}{line[57]}";
+                    var fullPath = line.Substring(59);
+
+                    yield return new FileSource(this.Tab, true, change, fullPath, fullPath.Split(NewLine));
+                }
+
+                // The merge state follows the unmerged files so consumers see the files first.
+                if(hasUnmergedFile)
+                    yield return (isInMergeState ? MergeState.Active : MergeState.Caused);
+
+                // Null-terminated output keeps paths with spaces or newlines intact and skips CRLF
+                // conversion.
+                using (var parser = linesFromGitStatusShort(this, autoCRLF: false, nullEnding: true).GetEnumerator())
+                {
+                    // An output sample of "git status --porcelain -z" : "D  fileName.txt"
+                    while(parser.MoveNext())
+                    {
+                        var line = parser.Current;
+                        // First two characters are the staged and unstaged status; the path
+                        // follows a single space.
+                        var change = line.Substring(0, 2);
+                        var fullPath = line.Substring(3);
+                        var systemPath = fullPath.Split(NewLine);
+
+                        yield return new FileSource(this.Tab, false, change, fullPath, systemPath);
+
+                        // With -z a rename is followed by a separate entry holding the other path,
+                        // so the next item is consumed here.
+                        if(change.Contains(ChangeSignType.Renamed.ToSymbol()))
+                        {
+                            parser.MoveNext();
+                            yield return new FileSource(this.Tab, false, change, fullPath, systemPath)
+                            {
+                                RenamedPath = parser.Current
+                            };
+                        }
+                    }
+                }
+            }
+        }
+
+        #endregion
+        #region Methods
+        #region stash
+
+        /// <summary>
+        /// Returns false when the command fails or no stashes exist; stashes is never null.
+        /// </summary>
+        public bool TryGetStashes(out IEnumerable<Stash> stashes)
+        {
+            this.OpenRequest();
+
+            if(!this.TryRunCommand("stash list", out string stashList))
+            {
+                stashes = Enumerable.Empty<Stash>();
+                return false;
+            }
+
+            // ToArray runs the lazy source once, so Any does not reparse.
+            return (stashes =  stashSource().ToArray()).Any();
+        }
+        #endregion
+        #region common
+
+        /// <summary>
+        /// Generates list of commits from git-log
+        /// </summary>
+
+        public IEnumerable<Commit> GetAllCommits(CommitsParameters commits)
+        {
+            var gravatarHashes = new HashSet<string>();
+            this.OpenRequest();
+
+            // No push target leaves remote null, which marks every commit as pushed below.
+            if(!this.TryRunCommand("rev-parse --abbrev-ref @{push}", out string remote))
+                remote = null;
+
+            // Fields are joined by a separator character and split back at index 0 to 8 below.
+            if(!this.TryRunCommand($"log --branches --tags --pretty=format:\"%H{Symbol.FieldSeparatorString}%p{Symbol.FieldSeparatorString}%aE{Symbol.FieldSeparatorString}%al{Symbol.FieldSeparatorString}%aD{Symbol.FieldSeparatorString}%cE{Symbol.FieldSeparatorString}%cd{Symbol.FieldSeparatorString}%s{Symbol.FieldSeparatorString}%d%n%-b\" {commits.GetActiveOptions()}", out string logs))
+                yield break;
+
+            using var loglinesProvider = logLinesProvider(logs).GetEnumerator();
+            // The first item always stands for the working tree, even with no history.
+            yield return new Commit
+            {
+                Hash = null,
+                MergeHash = null,
+                Author = null,
+                AuthorDate = null,
+                Committer = null,
+                CommitDate = DateTime.Now,
+                IsAheadOrigin = false,
+                Message = "Uncommitted Changes",
+                Tags = null,
+            };
+
+            while (loglinesProvider.MoveNext())
+            {
+                var line = loglinesProvider.Current.Split(Symbol.FieldSeparatorChar);
+
+                // With a push target, one more line is consumed per commit, so each commit spans
+                // two lines.
+                var isHashAfter = remote.IsNullOrEmpty() || loglinesProvider.MoveNext();
+                // Index 8 holds the ref decorations, parsed into tags and branches.
+                var tagMatch = Symbol.Regexes.TagOrBranchTags().Match(line[8]);
+                var (tags, branches) = (tagMatch.CaptureValue(0), tagMatch.CaptureValue(Symbol.Regexes.TagOrBranchBranches));
+
+                yield return new Commit
+                {
+                    Hash = line[0],
+                    MergeHash = line[1],
+                    Author = line[3],
+                    AuthorDate = line[4],
+                    Committer = line[5],
+                    CommitDate = DateTime.Parse(line[6]),
+                    IsAheadOrigin = !isHashAfter || branches.Length is not 0,
+                    Message = line[7],
+                    Tags = tags.NullOrEmpty()
+                        ? null
+                        : tags.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries).ToList(),
+                };
+            }
+        }
+
+        /// <summary>
+        /// Generates difference list from git-diff or difference tooling.
+        /// </summary>
+
+        public IEnumerable<DifferenceLine> GetDifference(DiffParameters diff)
+        {
+            this.OpenRequest();
+
+            return difference(diff);
+        }
+        #endregion
+        #region stash methods
+
+        /// <summary>
+        /// Lazy; fields per line are id, "On branch", then message, and further parts are ignored.
+        /// </summary>
+        private IEnumerable<Stash> stashSource()
+        {
+            this.OpenRequest();
+
+            foreach(var line in linesInIni(this))
+            {
+                var item = new Stash();
+                var index = 0;
+
+                foreach(var part in line.Split(new[] { Symbol.FieldSeparatorChar }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    switch(index)
+                    {
+                        case 0:
+                            item.Id = part;
+                            break;
+
+                        case 1:
+                            // Keeps the branch name that follows "On ".
+                            item.Branch = part.After("On ");
+                            break;
+
+                        case 2:
+                            item.Message = part.Trim().UnescapeSBQ();
+                            break;
+
+                        default:
+                            index++;
+                            continue;
+                    }
+
+                    index++;
+                }
+
+                yield return item;
+            }
+        }
+        #endregion
+        #region get methods
+
+        public enum CheckoutFileMode
+        {
+            Normal,
+            Ours,
+            Theirs,
+        }
+
+        private IEnumerable<DifferenceLine> difference(DiffParameters diff)
+        {
+            this.OpenRequest();
+
+            using var itemsProvider = this.runGitCommand($"diff {diff.BuildParameters()}").GetEnumerator();
+
+            // Empty diff output yields no lines.
+            if(!itemsProvider.MoveNext())
+                yield break;
+
+            var readNewLine = false;
+
+            // "header"
+            itemsProvider.MoveNext();
+            itemsProvider.MoveNext();
+            itemsProvider.MoveNext();
+            itemsProvider.MoveNext();
+
+            var deletionStartLineNbr = default(int);
+            var additionStartLineNbr = default(int);
+            var hunkNbr = 0;
+
+            // readNewLine means a look-ahead line is already current and must be handled before
+            // moving on.
+            while(readNewLine || itemsProvider.MoveNext())
+            {
+                readNewLine=false;
+                var line = itemsProvider.Current;
+
+                // An empty line or a leading space is context and advances both line counters.
+                if(0>=line.Length || line[0] is ' ')
+                {
+                    yield return new DifferenceLine
+                    {
+                        HunkNbr = hunkNbr,
+                        AddedLineNbr = 0<line.Length ? additionStartLineNbr++ : null,
+                        RemovedLineNbr = 0<line.Length ? deletionStartLineNbr++ : null,
+                        HasWordDiff = false,
+                        Type = DifferenceLineType.WhiteSpaceContext,
+                        Text = line.Substring(1),
+                        Prefix = line is {Length:0}? null: line.Substring(0,1),
+                    };
+                } else if(line[0] is '@' && line[1] is '@') // i.e. "@@ -58,7 +58,7 @@" in "@@ -a,c +d,e @@".
+                {
+                    // Keeps the text after the first "@@", so the hunk range and section title
+                    // form the row.
+                    var token = line.Substring(line.IndexOf("@@", StringComparison.InvariantCulture) + "@@".Length);
+                    yield return new DifferenceLine
+                    {
+                        HunkNbr=hunkNbr++,
+                        AddedLineNbr = null,
+                        RemovedLineNbr = null,
+                        HasWordDiff = false,
+                        Type = DifferenceLineType.SkippedBlocks,
+                        Text = token.Substring(1),
+                        Prefix = 0<token.Length ? token.Substring(0, 1) : null,
+                    };
+                } else if(line[0] is '-')
+                {
+                    var deletionBuilder = new StringBuilder(line.Substring(1));
+
+                    // Collects a run of removed lines into one block; the first non-removed line
+                    // stays current.
+                    while((readNewLine = itemsProvider.MoveNext()) && (itemsProvider.Current is ['-', ..]))
+                    {
+                        deletionBuilder.AppendLine();
+                        deletionBuilder.Append(itemsProvider.Current.Substring(1));
+                    }
+
+                    // Gather all lines of '-' and compare against all lines of '+'
+
+                    var additionBuilder = new StringBuilder(readNewLine && itemsProvider.Current is ['+', ..]? itemsProvider.Current.Substring(1): null);
+
+                    while(readNewLine && itemsProvider.Current is ['+', ..] && (readNewLine = itemsProvider.MoveNext()) && (itemsProvider.Current is ['+', ..]))
+                    {
+                        additionBuilder.AppendLine();
+                        additionBuilder.Append(itemsProvider.Current.Substring(1));
+                    }
+
+                    var removedText = deletionBuilder.ToString();
+                    var addedText = additionBuilder.ToString();
+
+                    // If the update is a bulk by developer, either by IDE formatter or external formatter or a remove/add wholesales due
+                    // to minor formatting, then we won't be able to detail every change within their
+                    // line. In such case if it's more than 95% match then we'll attempt to mark every changed word.
+                    var smallest = Math.Min(removedText.Length, addedText.Length);
+                    var similarMeasure = 0m;
+
+                    for(; removedText.Length>similarMeasure && similarMeasure<smallest && removedText[(int)similarMeasure]==addedText[(int)similarMeasure]
+                        ; similarMeasure++)
+                    { }
+
+                    var bigger = Math.Max(removedText.Length, addedText.Length);
+                    // Requires word diff enabled and over 95% shared prefix; 0<bigger avoids
+                    // division by zero.
+                    var performDetailedDiff = diff.ShowWordDiff && 0<bigger && similarMeasure/bigger>.95m;
+                    var removedWords = new List<(int Start, int Length)>();
+                    var addedWords = new List<(int Start, int Length)>();
+
+                    if(performDetailedDiff)
+                    {
+                        var diff1 = new diff_match_patch();
+                        var textDifference = diff1.diff_main(removedText, addedText);
+
+                        // Semantic cleanup merges tiny fragments so highlights follow words rather
+                        // than single characters.
+                        diff1.diff_cleanupSemantic(textDifference);
+
+                        // Removed/added texts have their own char positions, so each side keeps its own position.
+                        var removedPosition = 0;
+                        var addedPosition = 0;
+
+                        foreach(var item1 in textDifference)
+                        {
+                            switch(item1.operation)
+                            {
+                                case Operation.DELETE:
+                                    removedWords.Add((removedPosition, item1.text.Length));
+
+                                    removedPosition += item1.text.Length; // move by the length of the deleted text
+                                    break;
+
+                                case Operation.INSERT:
+                                    addedWords.Add((addedPosition, item1.text.Length));
+
+                                    addedPosition += item1.text.Length; // move by the length of the inserted text
+                                    break;
+
+                                case Operation.EQUAL:
+                                    removedPosition += item1.text.Length; // move by the length of the common text
+                                    addedPosition += item1.text.Length;
+                                    break;
+                            }
+                        }
+                    }
+
+                    // A removed block with its added block always yields two rows, even when the
+                    // added text is empty.
+                    yield return new DifferenceLine
+                    {
+                        HunkNbr=hunkNbr,
+                        HasWordDiff = performDetailedDiff,
+                        RemovedLineNbr = deletionStartLineNbr++,
+                        Type = DifferenceLineType.Removed,
+                        Text = removedText,
+                        Prefix = removedText is {Length:0}? null: removedText.Substring(0,1),
+
+                        RemovedWords = removedWords,
+                    };
+
+                    yield return new DifferenceLine
+                    {
+                        HunkNbr=hunkNbr,
+                        HasWordDiff = performDetailedDiff,
+                        AddedLineNbr = additionStartLineNbr++,
+                        Type = DifferenceLineType.Added,
+                        Text = addedText,
+                        Prefix = addedText is {Length:0}? null: addedText.Substring(0,1),
+                        AddedWords = addedWords,
+                    };
+                } else if(line[0] is '+')
+                {
+                    yield return new DifferenceLine
+                    {
+                        HunkNbr=hunkNbr,
+                        HasWordDiff = false,
+                        AddedLineNbr = additionStartLineNbr++,
+                        Type = DifferenceLineType.Added,
+                        Text = line.Substring(1),
+                        Prefix = 0<line.Length? line.Substring(0,1): null,
+                    };
+                }
+            }
+        }
+        #endregion
+        #endregion
+    }
+}

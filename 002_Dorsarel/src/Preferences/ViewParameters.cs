@@ -1,0 +1,14 @@
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Windows;
+
+namespace Dorsarel.Preferences
+{
+    public partial class ViewParameters : INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Null until a handler is added, so raise it through a null check.
+        /// </summary>
+        private PropertyChangedEventHandler _propertyChanged;
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.IO;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using Xunit;
+
+namespace Dorsarel.UnitTests
+{
+    public class CommandCollectorTest
+    {
+        public CommandCollectorTest()
+        {
+            testAssembly = System.Reflection.Assembly.Load(new System.Reflection.AssemblyName("_congtests"));
+        }
+
+        public string RootProjectPath => Path.Combine(testAssembly.CodeBase.Replace("file:///", string.Empty), @"../../../../..");
+
+
+        public string RootFixturePath => Path.Combine(testAssembly.CodeBase.Replace("file:///", string.Empty), @"../../../../../fixtures");
+
+        private System.Reflection.Assembly testAssembly;
+
+    }
+}

@@ -1,0 +1,170 @@
+using Dorsarel.Commands;
+using Dorsarel.Preferences;
+using Dorsarel.GitParser;
+using Xunit;
+using System;
+using System.Collections.Generic;
+using Dorsarel.UnitTests.CommandTests;
+using Pidgin.Comment;
+using Newtonsoft.Json.Linq;
+using DiffMatchPatch;
+using System.Windows.Media.TextFormatting;
+
+namespace Dorsarel.UnitTests
+{
+    public class CommandLexerTest
+    {
+        public class EntireCommandTestData : TestDataBase
+        {
+            public EntireCommandTestData()
+            {
+                AddMultiline(
+                @" 
+            git log d74d0dfec905067757a6e5222def99eb8fa80d78^ d74d0dfec905067757a6e5222def99eb8fa80d78 -- ""Dorsarel/Utils/Extensions.cs""",
+                new[] {
+                    new NamedToken(TokenTypes.Git, "git", 13),
+                    new NamedToken(TokenTypes.LiteralString, "log", 17),
+                    new NamedToken(TokenTypes.String, "d74d0dfec905067757a6e5222def99eb8fa80d78^", 58),
+                    new NamedToken(TokenTypes.String, "d74d0dfec905067757a6e5222def99eb8fa80d78", 100),
+                    new NamedToken(TokenTypes.LiteralString, "--", 103),
+                    new NamedToken(TokenTypes.String, "\"Dorsarel/Utils/Extensions.cs\"", 85),
+                },
+                0,
+                136
+                );
+            }
+        }
+
+        public class ParameterNameTestData : TestDataBase 
+        {
+            public ParameterNameTestData()
+            {
+                var allTokens = new List<NamedToken>
+                {
+                    new NamedToken(TokenTypes.ClosingParentheses, ")"),
+                    new NamedToken(TokenTypes.Colon, ":"),
+                    new NamedToken(TokenTypes.CommentBegin, "#"),
+                    new NamedToken(TokenTypes.Git, "git"),
+                    new NamedToken(TokenTypes.LesserThanEqual, "<="),
+                    new NamedToken(TokenTypes.Name, "6"),
+                    new NamedToken(TokenTypes.Name, "aaaaa"),
+                    new NamedToken(TokenTypes.OpeningParentheses, "("),
+                    new NamedToken(TokenTypes.String, "\"Project Name\"", "PROJECT_NAME"),
+                    new NamedToken(TokenTypes.String, "/'src'", "FOLDER"),
+                };
+
+                AddFromTokens("xxx -a!@#$%^&*()_+-= <#++>?,{|}[];,.\"bc d'e", allTokens,
+                    0, 44);
+                AddFromTokens("xxx -a!@#$%^&*()_+-= <#++>?,{|}[];,.\"bc d'e", allTokens,
+                    4, 39);
+                AddFromTokens("git xxx -a!@#$%^&*()_+-= <#++>?,{|}[];,.\"bc d'e", allTokens,
+                    0, 48);
+                AddFromTokens("git(empty==\"PROJECT_NAME\")  : git codesearch <= #\"Project Name\"(FOLDER='src') 6  aaaaa", allTokens,
+                    0, 100);
+            }
+        }
+
+        public class ParameterValueTestData : TestDataBase
+        {
+            public ParameterValueTestData()
+            {
+                var allTokens = new List<NamedToken>()
+                {
+                    new NamedToken(TokenTypes.ClosingParentheses, ")"),
+                    new NamedToken(TokenTypes.Colon, ":"),
+                    new NamedToken(TokenTypes.CommentBegin, "#"),
+                    new NamedToken(TokenTypes.Git, "git"),
+                    new NamedToken(TokenTypes.LesserThanEqual, "<="),
+                    new NamedToken(TokenTypes.Name, "6"),
+                    new NamedToken(TokenTypes.Name, "aaaaa"),
+                    new NamedToken(TokenTypes.OpeningParentheses, "("),
+                    new NamedToken(TokenTypes.String, "\"Project Name\"", "PROJECT_NAME"),
+                    new NamedToken(TokenTypes.String, "/'src'", "FOLDER"),
+                };
+
+                AddFromTokens("git xxx -a!@#$%^&*()_+-= <#++>?,{|}[];,.\"bc d'e", allTokens,
+                    4, 39);
+                AddFromTokens("git xxx -a!@#$%^&*()_+-= <#++>?,{|}[];,.\"bc d'e", allTokens,
+                    999, 0);
+                AddFromTokens("git(empty==\"PROJECT_NAME\")  : git codesearch <= #\"Project Name\"(FOLDER='src') 6  aaaaa", allTokens,
+                    -7, 100);
+                AddFromTokens("git(empty==\"PROJECT_NAME\")  : git codesearch <= #\"Project Name\"(FOLDER='src') 6  aaaaa", allTokens,
+                    1, 99);
+                AddFromTokens("git(empty==\"PROJECT_NAME\")  : git codesearch <= #\"Project Name\"(FOLDER='src') 6  aaaaa", allTokens,
+                    0, 0);
+            }
+        }
+
+        public class ParameterValuePairTestData : TestDataBase
+        {
+            public ParameterValuePairTestData()
+            {
+                AddFromTokens("xxx -a!@#$%^&*()_+-= <#++>?,{|}[];,.\"bc d'e",
+                    new[] { new NamedToken(TokenTypes.String, "'e") },
+                    37, 39);
+
+                AddFromTokens("git xxx -a!@#$%^&*()_+-= <#++>?,{|}[];,.\"bc d'e",
+                    new[] {
+                        new NamedToken(TokenTypes.Git, "git"),
+                        new NamedToken(TokenTypes.Name, "-a"),
+                        new NamedToken(TokenTypes.Name, "-="),
+                        new NamedToken(TokenTypes.Colon, ","),
+                        new NamedToken(TokenTypes.String, "'e") },
+                    37, 39);
+
+                AddFromTokens("git xxx -a!@#$%^&*()_+-= <#++>?,{|}[];,.\"bc d'e",
+                    new[] {
+                        new NamedToken(TokenTypes.Git, "git"),
+                        new NamedToken(TokenTypes.Name, "-a"),
+                        new NamedToken(TokenTypes.Name, "-="),
+                        new NamedToken(TokenTypes.Colon, ","),
+                        new NamedToken(TokenTypes.String, "'e") },
+                    0, 48);
+
+                AddFromTokens("git xxx -a!@#$%^&*()_+-= <#++>?,{|}[];,.\"bc d'e",
+                    new[] {
+                        new NamedToken(TokenTypes.Git, "git") },
+                    0, 3);
+            }
+        }
+
+        public class ParameterTestData : TestDataBase
+        {
+            public ParameterTestData()
+            {
+                var pairs = new List<List<NamedToken>>()
+                {
+                    new List<NamedToken>(){
+                        new NamedToken(TokenTypes.Name, "empty"),
+                        new NamedToken(TokenTypes.Equals, "=="),
+                        new NamedToken(TokenTypes.String, "\"PROJECT_NAME\"")},
+
+                    new List<NamedToken>(){
+                        new NamedToken(TokenTypes.String, "\"Project Name\""),
+                        new NamedToken(TokenTypes.Equals, "="),
+                        new NamedToken(TokenTypes.String, "/'src'")},
+                };
+
+                AddFromTokens("git(empty==\"PROJECT_NAME\")  : git codesearch <= #\"Project Name\"(FOLDER='src') 6  aaaaa", pairs,
+                    0, 100);
+                AddFromTokens("git(empty==\"PROJECT_NAME\")  : git codesearch <= #\"Project Name\"(FOLDER='src') 6  aaaaa", pairs,
+                    1, 99);
+            }
+        }
+
+        public class ParameterListTestData : TestDataBase
+        {
+            public ParameterListTestData()
+            {
+                var pairs = new List<NamedToken>()
+                {
+                    new NamedToken(TokenTypes.String, "'e"),
+                    new NamedToken(TokenTypes.String, "\"bc")
+                };
+
+                AddFromTokens("xxx -a!@#$%^&*()_+-= <#++>?,{|}[];,.\"bc d'e", pairs, 32, 11);
+                AddFromTokens("xxx -a!@#$%^&*()_+-= <#++>?,{|}[];,.\"bc d'e", pairs, 32, 12);
+            }
+        }
+    }
+}
