@@ -20,6 +20,24 @@ namespace Dorsarel
         public ICSharpCode.AvalonEdit.Highlighting.IHighlightingDefinition Highlighting;
         private bool themeIsLoaded;
 
+        /// <summary>
+        /// Creates what the app holds, then opens its main window for the command-line arguments.
+        /// </summary>
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+            OperationController = new OperationsDispatcher();
+            DatabaseController = new DatabaseDispatcher();
+            Log = new DorsarelLog();
+            AppUpdateManager = new UpdateManager();
+            commandCollector = new Commands.CommandCollector();
+            issues = new List<Issues.IssueDescription>();
+            MainInstanceWindow = new MainWindow(e.Args);
+            MainInstanceWindow.Show();
+        }
+
+        public MainWindow MainInstanceWindow { get; private set; }
+
         public OperationsDispatcher OperationController
         {
             get

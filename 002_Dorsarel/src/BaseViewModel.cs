@@ -1,5 +1,6 @@
 using Dorsarel.Preferences;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Timers;
 namespace Dorsarel
@@ -24,6 +25,18 @@ namespace Dorsarel
         /// <summary>   The long operation animation delay timer. </summary>
         private System.Timers.Timer longOperationAnimationDelayTimer;
 
+        /// <summary>   A view model with no parent, such as a tab. </summary>
+        protected BaseViewModel()
+        {
+        }
+
+        /// <summary>   Sets the parent view and the parent VM, the tab that holds this view model. </summary>
+        protected BaseViewModel(TabView parentView, Tab parentVM)
+        {
+            ParentView = parentView;
+            ParentVM = parentVM;
+        }
+
         /// <summary>   Gets the parent view. </summary>
         public TabView ParentView { get => parentView; private set => parentView = value; }
 
@@ -38,5 +51,11 @@ namespace Dorsarel
 
         /// <summary>   Gets or sets a value indicating whether this object is enabled. </summary>
         public virtual bool IsEnabled { get => isEnabled; set => isEnabled = value; }
+
+        /// <summary>   Raises PropertyChanged for the named property, by default the calling one. </summary>
+        protected void NotifyPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
     }
 }

@@ -14,6 +14,11 @@ namespace Dorsarel
         public ListBoxControllerSynchronizable<Branch> BranchesControl { get => brctrl; private set => brctrl = value; }
         public ListBoxControllerSynchronizable<Branch> RemotesControl { get => revctrl; private set => revctrl = value; }
 
+        public Branches(TabView parentView, Tab tab)
+            : base(parentView, tab)
+        {
+        }
+
         public FilterControl.FilterDelegate BranchesFilterDelegate
         {
             get
@@ -21,9 +26,22 @@ namespace Dorsarel
                 return delegate (object obj, string val)
                 {
                     Branch sh = obj as Branch;
-                    return val == null || val.Trim() == "" || (sh.Name.IndexOf(val, StringComparison.InvariantCultureIgnoreCase) >= 0);
+                    return val == null || val.Trim() == "" || (sh.BranchName.IndexOf(val, StringComparison.InvariantCultureIgnoreCase) >= 0);
                 };
             }
+        }
+
+        /// <summary>
+        /// Shows the repository's local and remote branches in the view's lists.
+        /// </summary>
+        public void Attach(TabContentView view)
+        {
+            BranchesControl = new ListBoxControllerSynchronizable<Branch>(this, view.branchesList, view.branchesTitle,
+                () => ParentVM.CurrentRepository.GetBranches(false));
+            RemotesControl = new ListBoxControllerSynchronizable<Branch>(this, view.remotesList, view.remotesTitle,
+                () => ParentVM.CurrentRepository.GetBranches(true));
+            BranchesControl.Synchronize();
+            RemotesControl.Synchronize();
         }
     }
 }

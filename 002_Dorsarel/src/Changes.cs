@@ -2,6 +2,7 @@ using Dorsarel.Preferences;
 using DiffMatchPatch;
 using Dorsarel.GitParser;
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 namespace Dorsarel
@@ -11,6 +12,11 @@ namespace Dorsarel
         private ListBoxControllerSynchronizable<FileSource> stagedctrl;
         private ListBoxControllerSynchronizable<FileSource> unstagedctrl;
         private bool isEnabled;
+
+        public Changes(TabView parentView, Tab tab)
+            : base(parentView, tab)
+        {
+        }
 
         public ListBoxControllerSynchronizable<FileSource> StagedControl { get => stagedctrl; private set => stagedctrl = value; }
         public ListBoxControllerSynchronizable<FileSource> UnstagedControl { get => unstagedctrl; private set => unstagedctrl = value; }
@@ -22,7 +28,7 @@ namespace Dorsarel
                 return delegate (object obj, string val)
                 {
                     FileSource fd = obj as FileSource;
-                    var match = val == null || val.Trim() == "" || (fd.RelativePath.IndexOf(val, StringComparison.InvariantCultureIgnoreCase) >= 0);
+                    var match = val == null || val.Trim() == "" || (fd.FullPath.IndexOf(val, StringComparison.InvariantCultureIgnoreCase) >= 0);
                     return match;
                 };
             }
@@ -32,6 +38,19 @@ namespace Dorsarel
         {
             get => isEnabled;
             set => isEnabled = value;
+        }
+
+        /// <summary>
+        /// Shows the staged and the unstaged files of the repository's status in the view's lists.
+        /// </summary>
+        public void Attach(TabContentView view)
+        {
+            StagedControl = new ListBoxControllerSynchronizable<FileSource>(this, view.stagedList, view.stagedTitle,
+                () => ParentVM.CurrentRepository.Status.OfType<FileSource>().Where(file => file.Staged));
+            UnstagedControl = new ListBoxControllerSynchronizable<FileSource>(this, view.unstagedList, view.unstagedTitle,
+                () => ParentVM.CurrentRepository.Status.OfType<FileSource>().Where(file => file.Unstaged));
+            StagedControl.Synchronize();
+            UnstagedControl.Synchronize();
         }
     }
 }

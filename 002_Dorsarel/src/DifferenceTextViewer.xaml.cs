@@ -22,7 +22,7 @@ namespace Dorsarel
         private bool showTabs;
         private IHighlightingDefinition syntaxHighlighting;
         private static Brush diffColor;
-        private static DiffMatchPatch.DiffMatchPatch textDiff;
+        private static DiffMatchPatch.diff_match_patch textDiff;
         private Dictionary<int, string> lineNumberMargin;
 
         public bool ShowWordDiff { get => showWordDiff; set => showWordDiff = value; }

@@ -7,7 +7,7 @@ namespace Dorsarel
 {
     public partial class FilterControl : System.Windows.Controls.UserControl
     {
-        public static readonly DependencyProperty CurrentFilterProperty;
+        public static readonly DependencyProperty CurrentFilterProperty = DependencyProperty.Register(nameof(CurrentFilter), typeof(FilterDelegate), typeof(FilterControl));
         private ListBox currentList;
         private bool initializeFinished;
 
@@ -15,6 +15,22 @@ namespace Dorsarel
         public ListBox CurrentList { get => currentList; set => currentList = value; }
 
         private Tab currentTab => (Window.GetWindow(this) as MainWindow)?.CurrentTab;
+
+        public FilterControl()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Shows the items of CurrentList that CurrentFilter lets through for the typed text.
+        /// </summary>
+        private void filterText_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            var text = filterText.Text;
+
+            if(CurrentList != null && CurrentFilter != null)
+                CurrentList.Items.Filter = item => CurrentFilter(item, text);
+        }
 
         public delegate bool FilterDelegate(object item, string filter);
     }

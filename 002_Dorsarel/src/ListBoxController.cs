@@ -26,6 +26,19 @@ namespace Dorsarel
         public event PropertyChangedEventHandler PropertyChanged;
         private ScrollViewer scrollViewer;
 
+        /// <summary>
+        /// Shows Items in the list box, titled by the title control.
+        /// </summary>
+        public ListBoxController(BaseViewModel view, ListBox listBox, TitleControl titleControl)
+        {
+            this.view = view;
+            this.listBox = listBox;
+            this.titleControl = titleControl;
+            Items = new ManualObsevableCollection<TInput>();
+            listBox.ItemsSource = Items;
+            listBox.SelectionChanged += (sender, e) => SelectionChanged?.Invoke(sender, e);
+        }
+
         protected BaseViewModel view
         {
             get => parentView;
@@ -72,5 +85,9 @@ namespace Dorsarel
         public event RoutedEventHandler GotFocus;
         public event SizeChangedEventHandler SizeChanged;
         public event KeyEventHandler PreviewKeyDown;
+
+        public void SetSelection(int index) => listBox.SelectedIndex = index;
+
+        public void SetSelection(object item) => listBox.SelectedItem = item;
     }
 }

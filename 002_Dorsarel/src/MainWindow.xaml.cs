@@ -28,6 +28,28 @@ namespace Dorsarel
         private double recentWindowWidth;
         private readonly HashSet<Key> currentPressedKeys;
 
+        public static readonly DependencyProperty WindowCaptionHeightProperty = DependencyProperty.Register(nameof(WindowCaptionHeight), typeof(double), typeof(MainWindow));
+
+        /// <summary>
+        /// Once loaded, opens the tab of the default folder, which the arguments may name.
+        /// </summary>
+        public MainWindow(string[] arguments)
+        {
+            Arguments = arguments;
+            InitializeComponent();
+            Loaded += delegate
+            {
+                var tab = new TabView(EnvironmentManager.DefaultState);
+                tabsControl.Items.Add(tab);
+                tabsControl.SelectedItem = tab;
+            };
+        }
+
+        /// <summary>
+        /// The command-line arguments the app started with.
+        /// </summary>
+        public string[] Arguments { get; }
+
         public Tab CurrentTab => (tabsControl.SelectedItem as TabView)?.ViewModel;
 
         public double WindowCaptionHeight { get => (double)GetValue(WindowCaptionHeightProperty); set => SetValue(WindowCaptionHeightProperty, value); }

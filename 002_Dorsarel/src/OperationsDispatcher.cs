@@ -20,5 +20,9 @@ namespace Dorsarel
 
             public ConcurrentQueue<Operation> Operations;
         }
+
+        public class Operation
+        {
+        }
     }
 }

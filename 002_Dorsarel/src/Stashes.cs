@@ -3,6 +3,7 @@ using DiffMatchPatch;
 using Dorsarel.GitParser;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 namespace Dorsarel
@@ -18,6 +19,11 @@ namespace Dorsarel
 
         private List<FileSource> currentChangedFiles { get => changedFiles; set => changedFiles = value; }
 
+        public Stashes(TabView parentView, Tab tab)
+            : base(parentView, tab)
+        {
+        }
+
         public FilterControl.FilterDelegate ChangedFilesFilterDelegate
         {
             get
@@ -25,7 +31,7 @@ namespace Dorsarel
                 return delegate (object obj, string val)
                 {
                     FileSource fd = obj as FileSource;
-                    return val == null || val.Trim() == "" || (fd.RelativePath.IndexOf(val, StringComparison.InvariantCultureIgnoreCase) >= 0);
+                    return val == null || val.Trim() == "" || (fd.FullPath.IndexOf(val, StringComparison.InvariantCultureIgnoreCase) >= 0);
                 };
             }
         }
@@ -37,9 +43,33 @@ namespace Dorsarel
                 return delegate (object obj, string val)
                 {
                     Stash sh = obj as Stash;
-                    return val == null || val.Trim() == "" || (sh.Description.IndexOf(val, StringComparison.InvariantCultureIgnoreCase) >= 0);
+                    return val == null || val.Trim() == "" || (sh.Message.IndexOf(val, StringComparison.InvariantCultureIgnoreCase) >= 0);
                 };
             }
+        }
+
+        /// <summary>
+        /// Shows the repository's stashes, and the changed files of the selected one, in the view's
+        /// lists.
+        /// </summary>
+        public void Attach(TabContentView view)
+        {
+            StashesControl = new ListBoxControllerSynchronizable<Stash>(this, view.stashesList, view.stashesTitle, () =>
+            {
+                ParentVM.CurrentRepository.TryGetStashes(out var stashes);
+                return stashes;
+            });
+            ChangedFilesControl = new ListBoxControllerSynchronizable<FileSource>(this, view.stashFilesList, view.stashFilesTitle,
+                () => currentChangedFiles ?? new List<FileSource>());
+            StashesControl.SelectionChanged += delegate
+            {
+                currentChangedFiles = StashesControl.SelectedItem is Stash stash
+                                      ? ParentVM.CurrentRepository.GetStashChangedFiles(stash).ToList()
+                                      : null;
+                ChangedFilesControl.Synchronize();
+            };
+            StashesControl.Synchronize();
+            ChangedFilesControl.Synchronize();
         }
     }
 }

@@ -1,5 +1,6 @@
 using Dorsarel.Preferences;
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -22,12 +23,32 @@ namespace Dorsarel
         private int commitsBehind;
         private TabSettings settings;
 
+        /// <summary>
+        /// Opens the repository of the folder, with the default tab settings, and reads its
+        /// ahead/behind counts. Its lists come with the view that shows it, so that a tab needs no
+        /// window types until then.
+        /// </summary>
+        public Tab(string workingDirectory)
+        {
+            settings = EnvironmentManager.DefaultTabSettings;
+            CurrentWorkingDirectory = workingDirectory;
+            CurrentRepository = new GitParser.Repository(this, workingDirectory);
+
+            var statusInfo = CurrentRepository.StatusInfo;
+            CommitsAheadCount = statusInfo.CommitsAheadCount;
+            CommitsBehindCount = statusInfo.CommitsBehindCount;
+        }
+
         public Changes Changes { get => changes; }
         public Branches Branches { get => branches; }
 
         public Stashes Stashes { get => stashes; }
 
         public StatusBar StatusBar { get => statusBar; }
+
+        public string CurrentRepoHead => repo?.Head;
+
+        public Branch CurrentRepoBranch => repo?.GetBranches(false).FirstOrDefault(branch => branch.IsCurrent);
 
         public GitParser.Repository CurrentRepository
         {
@@ -117,5 +138,20 @@ namespace Dorsarel
         }
 
         public string CommitsAheadBehindTitle { get => "Number of commits on this branch behind/ahead of its remote counterpart"; }
+
+        /// <summary>
+        /// Takes the status bar of the tab's view, and makes the view models of its lists, which fill
+        /// them.
+        /// </summary>
+        public void Attach(TabView parentView, TabContentView view)
+        {
+            statusBar = view.statusBar;
+            changes = new Changes(parentView, this);
+            branches = new Branches(parentView, this);
+            stashes = new Stashes(parentView, this);
+            changes.Attach(view);
+            branches.Attach(view);
+            stashes.Attach(view);
+        }
     }
 }

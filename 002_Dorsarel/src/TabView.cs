@@ -28,5 +28,16 @@ namespace Dorsarel
         public new TabContentView Content { get => base.Content as TabContentView; set => base.Content = value; }
 
         private MainWindow window { get => (MainWindow)Window.GetWindow(this); }
+
+        /// <summary>
+        /// Opens the tab of a saved or new tab state, headed by its name.
+        /// </summary>
+        public TabView(TabState state)
+        {
+            Id = state.Id ?? Guid.NewGuid();
+            ViewModel = new Tab(state.CurrentDirectory);
+            Header = state.Name;
+            Content = new TabContentView(this);
+        }
     }
 }

@@ -13,7 +13,8 @@ namespace Dorsarel
     {
         private static System.Windows.Media.DrawingImage editingImage;
         private static Random random;
-        public static readonly DependencyProperty TitleProperty;
+        public static readonly DependencyProperty TitleProperty = DependencyProperty.Register(nameof(Title), typeof(string), typeof(TitleControl),
+            new PropertyMetadata((control, e) => ((TitleControl)control).Content = e.NewValue));
 
         public string Title { get => GetValue(TitleProperty) as string; set => SetValue(TitleProperty, value); }
     }

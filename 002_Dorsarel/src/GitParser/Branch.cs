@@ -27,13 +27,36 @@ namespace Dorsarel.GitParser
         /// <summary>
         /// Pairs a listing prefix with the status flag it sets.
         /// </summary>
-        protected static readonly (string Prefix, Status Sts)[] Statuses;
+        protected static readonly (string Prefix, Status Sts)[] Statuses = { (CurrentPrefix, Status.Current), (CheckedOutPrefix, Status.CheckedOut) };
         private string _identity;
         private string _fullPath;
         private string _directory;
         private string _branchName;
         private string _remoteName;
         private string _localPath;
+
+        #endregion
+        #region Constructors
+
+        /// <summary>
+        /// Reads a line of "git branch" (or "git branch -r" for a remote branch), such as
+        /// "* main" or "  origin/feature/x".
+        /// </summary>
+        public Branch(string listingLine, bool isRemote)
+        {
+            foreach(var (prefix, sts) in Statuses)
+                if(listingLine.StartsWith(prefix))
+                    State |= sts;
+
+            // Every listing prefix is two characters wide.
+            FullPath = listingLine.Substring(CurrentPrefix.Length);
+            var nameStart = FullPath.LastIndexOf('/') + 1;
+            Directory = FullPath.Substring(0, Math.Max(nameStart - 1, 0));
+            BranchName = FullPath.Substring(nameStart);
+            RemoteName = isRemote ? FullPath.Substring(0, FullPath.IndexOf('/')) : null;
+            LocalPath = isRemote ? "refs/remotes/" : "refs/heads/";
+            Identity = LocalPath + FullPath;
+        }
 
         #endregion
         #region Properties
@@ -89,6 +112,13 @@ namespace Dorsarel.GitParser
         /// </summary>
 
         public bool IsRemote => LocalPath == "refs/remotes/";
+
+        #endregion
+        #region Methods
+
+        public bool Equals(Branch other) => Identity == other?.Identity;
+
+        public int CompareTo(Branch other) => string.CompareOrdinal(Identity, other?.Identity);
 
         #endregion
 

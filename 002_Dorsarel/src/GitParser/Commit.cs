@@ -118,5 +118,10 @@ namespace Dorsarel.GitParser
         public string RemainingTagsCount => 0<Tags?.Count - 1 ? $"(+{Tags.Count-1})" : null;
 
         #endregion
+        #region Methods
+
+        public int CompareTo(Commit other) => CommitDate.CompareTo(other?.CommitDate ?? DateTime.MinValue);
+
+        #endregion
     }
 }

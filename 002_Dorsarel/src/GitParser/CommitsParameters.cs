@@ -1,5 +1,6 @@
 #region References
 
+using System.Collections.Generic;
 
 using Dorsarel.Preferences;
 
@@ -52,6 +53,26 @@ namespace Dorsarel.GitParser
         {
             get;
             set;
+        }
+
+        /// <summary>
+        /// The git-log options of these parameters; the commit date comes in strict ISO 8601, which
+        /// DateTime.Parse reads.
+        /// </summary>
+        public string GetActiveOptions()
+        {
+            var options = new List<string> { "--date=iso-strict" };
+
+            if(0<MaxCount)
+                options.Add($"--max-count={MaxCount}");
+            if(ShowAll)
+                options.Add("--all");
+            if(!ShowMerge)
+                options.Add("--no-merges");
+            if(ShowFirstParentOnly)
+                options.Add("--first-parent");
+
+            return string.Join(" ", options);
         }
     }
 }

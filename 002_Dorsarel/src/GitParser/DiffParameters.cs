@@ -1,6 +1,7 @@
 #region References
 
 using System;
+using System.Collections.Generic;
 
 using Dorsarel.Preferences;
 
@@ -98,6 +99,26 @@ namespace Dorsarel.GitParser
         {
             get;
             set;
+        }
+
+        /// <summary>
+        /// The git-diff options and paths of these parameters: the staged area or a commit against
+        /// its parent, for the Source file alone.
+        /// </summary>
+        public string BuildParameters()
+        {
+            var options = new List<string> { $"--unified={ContextLinesCount}" };
+
+            if(IsStagedArea)
+                options.Add("--cached");
+            if(IgnoreWhitespace)
+                options.Add("--ignore-all-space");
+            if(Hash != null)
+                options.Add($"{Hash}^ {Hash}");
+
+            options.Add($"-- \"{Source.FullPath}\"");
+
+            return string.Join(" ", options);
         }
     }
 }

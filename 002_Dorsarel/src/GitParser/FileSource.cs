@@ -3,6 +3,8 @@
 using System;
 using System.IO;
 
+using Dorsarel.Extensions;
+
 #endregion
 
 namespace Dorsarel.GitParser
@@ -20,6 +22,25 @@ namespace Dorsarel.GitParser
         private string _renamedPath;
         private string _directory;
         private string _fileName;
+
+        #endregion
+        #region Constructors
+
+        /// <summary>
+        /// change holds the two status columns of git's short status; an unmerged entry is
+        /// Unmerged whatever they say. fullPath is relative to the repository's base directory, and
+        /// systemPath its parts on disk.
+        /// </summary>
+        public FileSource(Tab tab, bool isUnmerged, string change, string fullPath, string[] systemPath)
+        {
+            Tab = tab;
+            _status = isUnmerged ? FileSourceStatus.Unmerged : statusOf(change[0], true) | statusOf(change[1], false);
+            FullPath = fullPath;
+            FileName = Path.GetFileName(fullPath);
+            Directory = Path.GetDirectoryName(fullPath);
+            SystemPath = Path.GetFullPath(Path.Combine(tab.CurrentRepository.BaseDirectory, Path.Combine(systemPath)));
+            SystemDirectory = Path.GetDirectoryName(SystemPath);
+        }
 
         #endregion
         #region Properties
@@ -81,14 +102,33 @@ namespace Dorsarel.GitParser
             set;
         }
 
-        /// <summary>
-        /// Treated as unmerged when the unstaged status character is a letter.
-        /// </summary>
-        public bool IsUnmerged => Char.IsLetter(_status.Unstaged);
+        public bool IsUnmerged => _status.HasFlag(FileSourceStatus.Unmerged);
 
         public bool Staged => _status.IsStaged();
 
         public bool Unstaged => _status.IsUnstaged();
+
+        #endregion
+        #region Methods
+
+        public int CompareTo(FileSource other) => string.CompareOrdinal(FullPath, other?.FullPath);
+
+        /// <summary>
+        /// The status flag of one status column: the first tells of the index, the second of the
+        /// work tree.
+        /// </summary>
+        private static FileSourceStatus statusOf(char sign, bool inIndex) => (ChangeSignType)sign switch
+        {
+            ChangeSignType.Modified => inIndex ? FileSourceStatus.UpdatedInIndex : FileSourceStatus.UpdatedInWorkTree,
+            ChangeSignType.Added when inIndex => FileSourceStatus.AddedToIndex,
+            ChangeSignType.Deleted => inIndex ? FileSourceStatus.DeletedFromIndex : FileSourceStatus.DeletedInWorkTree,
+            ChangeSignType.Renamed => inIndex ? FileSourceStatus.RenamedInIndex : FileSourceStatus.RenamedInWorkTree,
+            ChangeSignType.Copied => inIndex ? FileSourceStatus.CopiedInIndex : FileSourceStatus.CopiedInWorkTree,
+            ChangeSignType.Unmerged => FileSourceStatus.Unmerged,
+            ChangeSignType.Untracked => FileSourceStatus.Untracked,
+            ChangeSignType.Ignored => FileSourceStatus.Ignored,
+            _ => FileSourceStatus.Unknown,
+        };
 
         #endregion
     }

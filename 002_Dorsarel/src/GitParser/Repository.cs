@@ -3,8 +3,10 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -29,12 +31,30 @@ namespace Dorsarel.GitParser
         #endregion
         #region Fields
 
-        public static readonly char NewLine;
+        public static readonly char NewLine = '\n';
         private string _workingDirectory;
         private string _baseDirectory;
 
         #endregion
+        #region Constructors
+
+        public Repository(Tab tab, string workingDirectory)
+        {
+            Tab = tab;
+            WorkingDirectory = workingDirectory;
+        }
+
+        #endregion
         #region Properties
+
+        /// <summary>
+        /// Gets the tab that shows this repository.
+        /// </summary>
+
+        public Tab Tab
+        {
+            get;
+        }
 
         /// <summary>
         /// Gets the path of the working directory for a Git repository.
@@ -104,10 +124,10 @@ namespace Dorsarel.GitParser
 
                     hasUnmergedFile = true;
 
-                    // Fixed offsets assume the long status line layout: character 57 is the
-                    // status, the path starts at 59.
-                    var change = $"{FileSourceStatus.UnmergedByUs.ToSymbol()}{line[57]}";
-                    var fullPath = line.Substring(59);
+                    // An unmerged entry reads "u XY sub m1 m2 m3 mW h1 h2 h3 path": the status
+                    // character Y is at index 3, and the path is the eleventh field.
+                    var change = $"{FileSourceStatus.Unmerged.ToSymbol()}{line[3]}";
+                    var fullPath = line.Split(' ', 11)[10];
 
                     yield return new FileSource(this.Tab, true, change, fullPath, fullPath.Split(NewLine));
                 }
@@ -144,6 +164,29 @@ namespace Dorsarel.GitParser
                         }
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Gets how many commits the current branch is ahead of and behind its upstream; 0 and 0
+        /// without one.
+        /// </summary>
+
+        public StatusInfo StatusInfo
+        {
+            get
+            {
+                var info = new StatusInfo();
+
+                // Counts "upstream...HEAD" as left (behind) and right (ahead), as in "1\t2".
+                if(this.TryRunCommand("rev-list --left-right --count @{upstream}...HEAD", out string counts, silent: true))
+                {
+                    var sides = counts.Split('\t');
+                    info.CommitsBehindCount = int.Parse(sides[0]);
+                    info.CommitsAheadCount = int.Parse(sides[1]);
+                }
+
+                return info;
             }
         }
 
@@ -187,6 +230,9 @@ namespace Dorsarel.GitParser
             if(!this.TryRunCommand($"log --branches --tags --pretty=format:\"%H{Symbol.FieldSeparatorString}%p{Symbol.FieldSeparatorString}%aE{Symbol.FieldSeparatorString}%al{Symbol.FieldSeparatorString}%aD{Symbol.FieldSeparatorString}%cE{Symbol.FieldSeparatorString}%cd{Symbol.FieldSeparatorString}%s{Symbol.FieldSeparatorString}%d%n%-b\" {commits.GetActiveOptions()}", out string logs))
                 yield break;
 
+            // The commits that the push target lacks, listed once.
+            var aheadHashes = remote.IsNullOrEmpty() ? null : this.runGitCommand($"rev-list --branches --tags --not {remote}").ToHashSet();
+
             using var loglinesProvider = logLinesProvider(logs).GetEnumerator();
             // The first item always stands for the working tree, even with no history.
             yield return new Commit
@@ -206,12 +252,11 @@ namespace Dorsarel.GitParser
             {
                 var line = loglinesProvider.Current.Split(Symbol.FieldSeparatorChar);
 
-                // With a push target, one more line is consumed per commit, so each commit spans
-                // two lines.
-                var isHashAfter = remote.IsNullOrEmpty() || loglinesProvider.MoveNext();
-                // Index 8 holds the ref decorations, parsed into tags and branches.
+                // With a push target, a commit is pushed unless the push target lacks it.
+                var isHashAfter = remote.IsNullOrEmpty() || !aheadHashes.Contains(line[0]);
+                // Index 8 holds the ref decorations, parsed into tags (group 1) and branches.
                 var tagMatch = Symbol.Regexes.TagOrBranchTags().Match(line[8]);
-                var (tags, branches) = (tagMatch.CaptureValue(0), tagMatch.CaptureValue(Symbol.Regexes.TagOrBranchBranches));
+                var (tags, branches) = (tagMatch.CaptureValue(1), tagMatch.CaptureValue(Symbol.Regexes.TagOrBranchBranches));
 
                 yield return new Commit
                 {
@@ -223,7 +268,7 @@ namespace Dorsarel.GitParser
                     CommitDate = DateTime.Parse(line[6]),
                     IsAheadOrigin = !isHashAfter || branches.Length is not 0,
                     Message = line[7],
-                    Tags = tags.NullOrEmpty()
+                    Tags = tags.IsNullOrEmpty()
                         ? null
                         : tags.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries).ToList(),
                 };
@@ -283,6 +328,38 @@ namespace Dorsarel.GitParser
                 yield return item;
             }
         }
+
+        /// <summary>
+        /// Lists the files that a stash changed.
+        /// </summary>
+        public IEnumerable<FileSource> GetStashChangedFiles(Stash stash)
+        {
+            this.OpenRequest(true);
+
+            // A line reads "M\tpath", or "R100\told\tnew" for a rename.
+            foreach(var line in this.runGitCommand($"stash show --name-status {stash.Id}"))
+            {
+                var fields = line.Split('\t');
+
+                yield return new FileSource(this.Tab, false, $"{fields[0][0]} ", fields[^1], fields[^1].Split(NewLine));
+            }
+        }
+        #endregion
+        #region branch methods
+
+        /// <summary>
+        /// Lists the local branches, or the remote ones; the line that names a remote's default
+        /// branch is left out, since that branch is listed too.
+        /// </summary>
+        public IEnumerable<Branch> GetBranches(bool remotes)
+        {
+            this.OpenRequest();
+
+            return this.runGitCommand(remotes ? "branch --remotes" : "branch")
+                       .Where(line => !line.Contains(Branch.DefaultRemoteBranchMarker))
+                       .Select(line => new Branch(line, remotes))
+                       .ToList();
+        }
         #endregion
         #region get methods
 
@@ -305,15 +382,15 @@ namespace Dorsarel.GitParser
 
             var readNewLine = false;
 
-            // "header"
-            itemsProvider.MoveNext();
-            itemsProvider.MoveNext();
-            itemsProvider.MoveNext();
-            itemsProvider.MoveNext();
+            // Skips the file header ("index", "---", "+++" and any mode lines) up to the first hunk
+            // header, which stays current.
+            while((readNewLine = itemsProvider.MoveNext()) && !itemsProvider.Current.StartsWith("@@"))
+            { }
 
+            // Each hunk header sets both counters; the hunk counter is raised at each header.
             var deletionStartLineNbr = default(int);
             var additionStartLineNbr = default(int);
-            var hunkNbr = 0;
+            var hunkNbr = -1;
 
             // readNewLine means a look-ahead line is already current and must be handled before
             // moving on.
@@ -331,7 +408,7 @@ namespace Dorsarel.GitParser
                         AddedLineNbr = 0<line.Length ? additionStartLineNbr++ : null,
                         RemovedLineNbr = 0<line.Length ? deletionStartLineNbr++ : null,
                         HasWordDiff = false,
-                        Type = DifferenceLineType.WhiteSpaceContext,
+                        Type = DifferenceLineType.Context,
                         Text = line.Substring(1),
                         Prefix = line is {Length:0}? null: line.Substring(0,1),
                     };
@@ -340,19 +417,23 @@ namespace Dorsarel.GitParser
                     // Keeps the text after the first "@@", so the hunk range and section title
                     // form the row.
                     var token = line.Substring(line.IndexOf("@@", StringComparison.InvariantCulture) + "@@".Length);
+                    var ranges = line.Split(' ');
+                    deletionStartLineNbr = int.Parse(ranges[1].Split(',')[0].Substring(1));
+                    additionStartLineNbr = int.Parse(ranges[2].Split(',')[0].Substring(1));
                     yield return new DifferenceLine
                     {
-                        HunkNbr=hunkNbr++,
+                        HunkNbr=++hunkNbr,
                         AddedLineNbr = null,
                         RemovedLineNbr = null,
                         HasWordDiff = false,
-                        Type = DifferenceLineType.SkippedBlocks,
+                        Type = DifferenceLineType.Header,
                         Text = token.Substring(1),
                         Prefix = 0<token.Length ? token.Substring(0, 1) : null,
                     };
                 } else if(line[0] is '-')
                 {
                     var deletionBuilder = new StringBuilder(line.Substring(1));
+                    var removedCount = 1;
 
                     // Collects a run of removed lines into one block; the first non-removed line
                     // stays current.
@@ -360,16 +441,19 @@ namespace Dorsarel.GitParser
                     {
                         deletionBuilder.AppendLine();
                         deletionBuilder.Append(itemsProvider.Current.Substring(1));
+                        removedCount++;
                     }
 
                     // Gather all lines of '-' and compare against all lines of '+'
 
-                    var additionBuilder = new StringBuilder(readNewLine && itemsProvider.Current is ['+', ..]? itemsProvider.Current.Substring(1): null);
+                    var addedCount = readNewLine && itemsProvider.Current is ['+', ..] ? 1 : 0;
+                    var additionBuilder = new StringBuilder(addedCount is 1 ? itemsProvider.Current.Substring(1): null);
 
                     while(readNewLine && itemsProvider.Current is ['+', ..] && (readNewLine = itemsProvider.MoveNext()) && (itemsProvider.Current is ['+', ..]))
                     {
                         additionBuilder.AppendLine();
                         additionBuilder.Append(itemsProvider.Current.Substring(1));
+                        addedCount++;
                     }
 
                     var removedText = deletionBuilder.ToString();
@@ -430,15 +514,16 @@ namespace Dorsarel.GitParser
                     }
 
                     // A removed block with its added block always yields two rows, even when the
-                    // added text is empty.
+                    // added text is empty; each row carries the number of its first line, and the
+                    // counters move past all lines of the block.
                     yield return new DifferenceLine
                     {
                         HunkNbr=hunkNbr,
                         HasWordDiff = performDetailedDiff,
-                        RemovedLineNbr = deletionStartLineNbr++,
+                        RemovedLineNbr = deletionStartLineNbr,
                         Type = DifferenceLineType.Removed,
                         Text = removedText,
-                        Prefix = removedText is {Length:0}? null: removedText.Substring(0,1),
+                        Prefix = "-",
 
                         RemovedWords = removedWords,
                     };
@@ -447,12 +532,15 @@ namespace Dorsarel.GitParser
                     {
                         HunkNbr=hunkNbr,
                         HasWordDiff = performDetailedDiff,
-                        AddedLineNbr = additionStartLineNbr++,
+                        AddedLineNbr = additionStartLineNbr,
                         Type = DifferenceLineType.Added,
                         Text = addedText,
-                        Prefix = addedText is {Length:0}? null: addedText.Substring(0,1),
+                        Prefix = addedCount is 0? null: "+",
                         AddedWords = addedWords,
                     };
+
+                    deletionStartLineNbr += removedCount;
+                    additionStartLineNbr += addedCount;
                 } else if(line[0] is '+')
                 {
                     yield return new DifferenceLine
@@ -467,6 +555,121 @@ namespace Dorsarel.GitParser
                 }
             }
         }
+        #endregion
+        #region git
+
+        /// <summary>
+        /// Starts a request; one that reads paths relative to the repository's base directory, or
+        /// files inside its git directory, resolves the base directory first. Outside a repository
+        /// the working directory stands for it.
+        /// </summary>
+        private void OpenRequest(bool readsRepositoryFiles = false)
+        {
+            if(readsRepositoryFiles && BaseDirectory is null)
+                BaseDirectory = this.TryRunCommand("rev-parse --show-toplevel", out string baseDirectory, silent: true)
+                                ? Path.GetFullPath(baseDirectory)
+                                : WorkingDirectory;
+        }
+
+        /// <summary>
+        /// Gets the path on disk of a file inside the git directory, such as "MERGE_MSG".
+        /// </summary>
+        private string GetNativeGitPath(string name)
+        {
+            this.TryRunCommand($"rev-parse --git-path {name}", out string path, silent: true);
+
+            return Path.GetFullPath(Path.Combine(WorkingDirectory, path));
+        }
+
+        /// <summary>
+        /// Runs git with the arguments; output is what git printed, without its trailing line end.
+        /// Unless silent, a failure is reported to the app's log.
+        /// </summary>
+        public bool TryRunCommand(string arguments, out string output, bool silent = false)
+        {
+            var result = this.execute(arguments);
+            output = result.Output.TrimEnd();
+
+            // A tab gets its lists when a window shows it: only then is there an app, whose log
+            // takes the error.
+            if(!result.Success && !silent && this.Tab?.Changes is not null)
+                logError(result.Error);
+
+            return result.Success;
+        }
+
+        /// <summary>
+        /// Runs git with the arguments and splits what it printed at the separator.
+        /// </summary>
+        private IEnumerable<string> runGitCommand(string arguments, char separator = '\n')
+        {
+            var lines = this.execute(arguments).Output.Split(separator);
+
+            // The output ends with a separator, which leaves an empty item behind.
+            return lines[^1].Length is 0 ? lines[..^1] : lines;
+        }
+
+        private CommandResult execute(string arguments)
+        {
+            var startInfo = new ProcessStartInfo("git", arguments)
+            {
+                WorkingDirectory = this.WorkingDirectory,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                StandardOutputEncoding = Encoding.UTF8,
+                StandardErrorEncoding = Encoding.UTF8,
+                UseShellExecute = false,
+                CreateNoWindow = true,
+            };
+
+            using var process = Process.Start(startInfo);
+            var error = process.StandardError.ReadToEndAsync();
+            var output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+
+            return new CommandResult { Success = process.ExitCode is 0, Output = output, Error = error.Result };
+        }
+
+        /// <summary>
+        /// Kept apart, so that only a running app loads the window types behind the log.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void logError(string error)
+        {
+            var log = Preferences.EnvironmentManager.Application.Log;
+            log.Errors.Add(error);
+            log.HasUnreadErrors = true;
+        }
+
+        /// <summary>
+        /// The lines of "status --porcelain=v2", whose unmerged entries open with
+        /// Symbol.OpeningForUnmergedStatusChar.
+        /// </summary>
+        private static IEnumerable<string> linesFromGitStatus(Repository repository) =>
+            repository.runGitCommand("status --porcelain=v2");
+
+        /// <summary>
+        /// The entries of "status --porcelain", such as "D  fileName.txt"; with nullEnding, entries end
+        /// with a null character and a rename's other path is an entry of its own.
+        /// </summary>
+        private static IEnumerable<string> linesFromGitStatusShort(Repository repository, bool autoCRLF, bool nullEnding) =>
+            repository.runGitCommand($"{(autoCRLF ? Empty.String : "-c core.autocrlf=false ")}status --porcelain{(nullEnding ? " -z" : Empty.String)}",
+                                     nullEnding ? '\0' : '\n');
+
+        /// <summary>
+        /// The lines of "stash list", such as "stash@{0}: On main: message", with the id, the
+        /// "On branch" part and the message joined by Symbol.FieldSeparatorChar; the message stays
+        /// whole.
+        /// </summary>
+        private static IEnumerable<string> linesInIni(Repository repository) =>
+            repository.runGitCommand("stash list").Select(line => string.Join(Symbol.FieldSeparatorChar, line.Split(": ", 3)));
+
+        /// <summary>
+        /// The first line of each commit in a log whose format starts each commit with fields
+        /// joined by Symbol.FieldSeparatorChar; the lines of message bodies are skipped.
+        /// </summary>
+        private static IEnumerable<string> logLinesProvider(string logs) =>
+            logs.Split('\n').Where(line => line.Contains(Symbol.FieldSeparatorChar));
         #endregion
         #endregion
     }

@@ -62,5 +62,10 @@ namespace Dorsarel.GitParser
         public string MessageOneLine => _message?.ReplaceLineEndings(" ");
 
         #endregion
+        #region Methods
+
+        public int CompareTo(Stash other) => string.CompareOrdinal(Id, other?.Id);
+
+        #endregion
     }
 }

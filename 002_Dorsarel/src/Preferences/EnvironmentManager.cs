@@ -11,7 +11,7 @@ namespace Dorsarel.Preferences
     public partial class EnvironmentManager
     {
         private static FileVersionInfo version;
-        private static Lazy<PersistentState> layoutManager;
+        private static Lazy<PersistentState> layoutManager = new Lazy<PersistentState>(() => DefaultLayout);
         private static Lazy<TabState> defaultState;
         private static TabState _state;
         private static TabState _lastSessionState;
@@ -36,5 +36,17 @@ namespace Dorsarel.Preferences
 
         public const string ConsoleHistoryFileName = "Console{0}.history";
         public static readonly string ConsoleHistoryFilePath = Path.Combine(ApplicationDataPath, Path.Combine(ApplicationDataPath, ConsoleHistoryFileName));
+
+        /// <summary>
+        /// The state of the default folder (the first non-blank argument, else the current
+        /// directory): the one the layout saved for it, else a new one.
+        /// </summary>
+        public static TabState GetOrCreateState()
+        {
+            var directory = Path.TrimEndingDirectorySeparator(Path.GetFullPath(DefaultCurrentDirectory ?? Environment.CurrentDirectory));
+
+            return Layout.TabStates.FirstOrDefault(state => string.Equals(state.CurrentDirectory, directory, StringComparison.OrdinalIgnoreCase))
+                   ?? new TabState { Id = Guid.NewGuid(), Name = Path.GetFileName(directory), CurrentDirectory = directory };
+        }
     }
 }

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+
+using Newtonsoft.Json;
 
 namespace Dorsarel.Preferences
 {
@@ -12,5 +15,10 @@ namespace Dorsarel.Preferences
         public string Theme = "Light";
         public int SelectedTabIndex = 0;
         public List<TabState> TabStates = new List<TabState>();
+
+        /// <summary>
+        /// Reads the layout file; null when there is none.
+        /// </summary>
+        public static PersistentState Load(string path) => File.Exists(path) ? JsonConvert.DeserializeObject<PersistentState>(File.ReadAllText(path)) : null;
     }
 }

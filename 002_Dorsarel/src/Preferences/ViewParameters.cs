@@ -10,5 +10,11 @@ namespace Dorsarel.Preferences
         /// Null until a handler is added, so raise it through a null check.
         /// </summary>
         private PropertyChangedEventHandler _propertyChanged;
+
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add => _propertyChanged += value;
+            remove => _propertyChanged -= value;
+        }
     }
 }

@@ -2,18 +2,63 @@ using Dorsarel.Commands;
 using Dorsarel.Preferences;
 using Dorsarel.GitParser;
 using Xunit;
+using Pidgin;
 using System;
 using System.Collections.Generic;
 using Dorsarel.UnitTests.CommandTests;
 using Pidgin.Comment;
 using Newtonsoft.Json.Linq;
 using DiffMatchPatch;
-using System.Windows.Media.TextFormatting;
 
 namespace Dorsarel.UnitTests
 {
     public class CommandLexerTest
     {
+        [Fact]
+        public void CommandGivesItsNameAndParameters()
+        {
+            var command = CommandLexer.Command.ParseOrThrow("push origin --force=true");
+
+            Assert.Equal("push", command.Name);
+            Assert.Collection(command.Parameters,
+                parameter => { Assert.Null(parameter.Name.Name); Assert.Equal("origin", parameter.Value.Value); },
+                parameter => { Assert.Equal("force", parameter.Name.Name); Assert.Equal("true", parameter.Value.Value); });
+            Assert.Equal(new CommandAstNode("push", new[] { (new ArgumentNameAstNode(null, null), new ArgumentValueAstNode("origin")),
+                                                            (new ArgumentNameAstNode(null, "force"), new ArgumentValueAstNode("true")) }),
+                         command);
+        }
+
+        [Fact]
+        public void QuotedValueKeepsItsEscapedQuote()
+        {
+            var command = CommandLexer.Command.ParseOrThrow("commit --message=\"say \\\"hi\\\" now\"");
+
+            Assert.Equal("say \"hi\" now", Assert.Single(command.Parameters).Value.Value);
+        }
+
+        [Fact]
+        public void CommandWithoutParametersHasNone()
+        {
+            var command = CommandLexer.Command.ParseOrThrow("status");
+
+            Assert.Equal("status", command.Name);
+            Assert.Empty(command.Parameters);
+        }
+
+        [Fact]
+        public void FlagWithoutValueIsLeftUnread()
+        {
+            var command = CommandLexer.Command.ParseOrThrow("push origin --force");
+
+            Assert.Equal("origin", Assert.Single(command.Parameters).Value.Value);
+        }
+
+        [Fact]
+        public void ParameterNamesAreSplitAtWhitespace()
+        {
+            Assert.Equal(new[] { "branch", "remote:name" }, ConsoleCommandArgumentLexer.ParameterNames.ParseOrThrow("branch remote:name"));
+        }
+
         public class EntireCommandTestData : TestDataBase
         {
             public EntireCommandTestData()

@@ -8,7 +8,26 @@ namespace Dorsarel.UnitTests
 {
     public abstract class TestDataBase : IEnumerable<object[]>
     {
-        public abstract IEnumerator<object[]> GetEnumerator();
+        private readonly List<object[]> rows = new List<object[]>();
+
+        public IEnumerator<object[]> GetEnumerator() => rows.GetEnumerator();
+
+        /// <summary>
+        /// Adds a row of a typed text, the tokens expected in it, and where the lexing starts and how
+        /// far it reads.
+        /// </summary>
+        protected void AddFromTokens(string text, IEnumerable<object> tokens, int start, int length)
+        {
+            rows.Add(new object[] { text, tokens, start, length });
+        }
+
+        /// <summary>
+        /// Adds a row whose text spans several lines, with its line ends as this system writes them.
+        /// </summary>
+        protected void AddMultiline(string text, IEnumerable<object> tokens, int start, int length)
+        {
+            AddFromTokens(text.ReplaceLineEndings(), tokens, start, length);
+        }
 
         /// <summary>
         /// The non-generic form forwards to the abstract one, so both enumerate the same rows.

@@ -1,0 +1,6 @@
+namespace Dorsarel.Commands
+{
+    public class CommandParameter
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dorsarel
+{
+    public class DatabaseDispatcher
+    {
+    }
+}

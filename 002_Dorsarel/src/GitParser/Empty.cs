@@ -1,0 +1,7 @@
+namespace Dorsarel.GitParser
+{
+    public static class Empty
+    {
+        public const string String = "";
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace Dorsarel
+{
+    /// <summary>
+    /// The window that shows the app's log.
+    /// </summary>
+    public class LogView : Window
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+
+namespace Dorsarel
+{
+    /// <summary>
+    /// The content of a tab: the tab's lists and its status bar.
+    /// </summary>
+    public partial class TabContentView : UserControl
+    {
+        public TabContentView(TabView parentView)
+        {
+            InitializeComponent();
+            DataContext = parentView.ViewModel;
+            parentView.ViewModel.Attach(parentView, this);
+        }
+    }
+}
