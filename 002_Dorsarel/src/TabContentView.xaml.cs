@@ -10,8 +10,8 @@ namespace Dorsarel
         public TabContentView(TabView parentView)
         {
             InitializeComponent();
-            DataContext = parentView.ViewModel;
             parentView.ViewModel.Attach(parentView, this);
+            DataContext = parentView.ViewModel;
         }
     }
 }

@@ -9,17 +9,20 @@ namespace Dorsarel.UnitTests
     /// </summary>
     public sealed class GitTestRepository : IDisposable
     {
-        public GitTestRepository(bool init = true)
+        /// <summary>
+        /// A new repository, a clone of cloneOf, or with init false a plain folder.
+        /// </summary>
+        public GitTestRepository(bool init = true, GitTestRepository cloneOf = null)
         {
             Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dorsarel-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path);
 
-            if(init)
-            {
-                Git("init -q -b main");
-                Git("config user.name Tester");
-                Git("config user.email tester@example.com");
-            }
+            if(!init)
+                return;
+
+            Git(cloneOf is null ? "init -q -b main" : $"clone -q \"{cloneOf.Path}\" .");
+            Git("config user.name Tester");
+            Git("config user.email tester@example.com");
         }
 
         public string Path { get; }

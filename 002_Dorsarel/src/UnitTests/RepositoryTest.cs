@@ -245,8 +245,7 @@ namespace Dorsarel.UnitTests
         {
             using var remote = new GitTestRepository();
             remote.Commit("a.txt", "a", "first");
-            using var git = new GitTestRepository(init: false);
-            git.Git($"clone -q \"{remote.Path}\" .");
+            using var git = new GitTestRepository(cloneOf: remote);
             git.Git("branch team/feature");
             var repository = git.OpenTab().CurrentRepository;
 

@@ -9,10 +9,7 @@ namespace Dorsarel.UnitTests
         {
             using var remote = new GitTestRepository();
             remote.Commit("a.txt", "a", "first");
-            using var local = new GitTestRepository(init: false);
-            local.Git($"clone -q \"{remote.Path}\" .");
-            local.Git("config user.name Tester");
-            local.Git("config user.email tester@example.com");
+            using var local = new GitTestRepository(cloneOf: remote);
             remote.Commit("b.txt", "b", "remote only");
             local.Git("fetch -q");
             local.Commit("c.txt", "c", "local one");
