@@ -35,7 +35,6 @@ namespace Dorsarel.Extensions
                     yield return builder.ToString();
 
                     builder.Clear();
-                    builder.Append(c);
                 } else
                 {
                     builder.Append(c);
