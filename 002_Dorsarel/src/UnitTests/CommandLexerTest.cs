@@ -64,15 +64,15 @@ namespace Dorsarel.UnitTests
             public EntireCommandTestData()
             {
                 AddMultiline(
-                @" 
+                @"
             git log d74d0dfec905067757a6e5222def99eb8fa80d78^ d74d0dfec905067757a6e5222def99eb8fa80d78 -- ""Dorsarel/Utils/Extensions.cs""",
                 new[] {
                     new NamedToken(TokenTypes.Git, "git", 13),
                     new NamedToken(TokenTypes.LiteralString, "log", 17),
-                    new NamedToken(TokenTypes.String, "d74d0dfec905067757a6e5222def99eb8fa80d78^", 58),
-                    new NamedToken(TokenTypes.String, "d74d0dfec905067757a6e5222def99eb8fa80d78", 100),
-                    new NamedToken(TokenTypes.LiteralString, "--", 103),
-                    new NamedToken(TokenTypes.String, "\"Dorsarel/Utils/Extensions.cs\"", 85),
+                    new NamedToken(TokenTypes.String, "d74d0dfec905067757a6e5222def99eb8fa80d78^", 21),
+                    new NamedToken(TokenTypes.String, "d74d0dfec905067757a6e5222def99eb8fa80d78", 63),
+                    new NamedToken(TokenTypes.LiteralString, "--", 104),
+                    new NamedToken(TokenTypes.String, "\"Dorsarel/Utils/Extensions.cs\"", 107),
                 },
                 0,
                 136

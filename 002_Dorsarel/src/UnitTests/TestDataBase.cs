@@ -22,11 +22,12 @@ namespace Dorsarel.UnitTests
         }
 
         /// <summary>
-        /// Adds a row whose text spans several lines, with its line ends as this system writes them.
+        /// Adds a row whose text spans several lines, each line end as one "\n", so that the expected
+        /// positions hold on every system.
         /// </summary>
         protected void AddMultiline(string text, IEnumerable<object> tokens, int start, int length)
         {
-            AddFromTokens(text.ReplaceLineEndings(), tokens, start, length);
+            AddFromTokens(text.ReplaceLineEndings("\n"), tokens, start, length);
         }
 
         /// <summary>
