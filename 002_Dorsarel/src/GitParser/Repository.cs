@@ -399,17 +399,18 @@ namespace Dorsarel.GitParser
                 readNewLine=false;
                 var line = itemsProvider.Current;
 
-                // An empty line or a leading space is context and advances both line counters.
+                // An empty line (a blank context line under git's diff.suppressBlankEmpty) or a
+                // leading space is context and advances both line counters.
                 if(0>=line.Length || line[0] is ' ')
                 {
                     yield return new DifferenceLine
                     {
                         HunkNbr = hunkNbr,
-                        AddedLineNbr = 0<line.Length ? additionStartLineNbr++ : null,
-                        RemovedLineNbr = 0<line.Length ? deletionStartLineNbr++ : null,
+                        AddedLineNbr = additionStartLineNbr++,
+                        RemovedLineNbr = deletionStartLineNbr++,
                         HasWordDiff = false,
                         Type = DifferenceLineType.Context,
-                        Text = line.Substring(1),
+                        Text = 0<line.Length ? line.Substring(1) : line,
                         Prefix = line is {Length:0}? null: line.Substring(0,1),
                     };
                 } else if(line[0] is '@' && line[1] is '@') // i.e. "@@ -58,7 +58,7 @@" in "@@ -a,c +d,e @@".

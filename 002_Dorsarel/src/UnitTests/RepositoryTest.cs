@@ -163,6 +163,8 @@ namespace Dorsarel.UnitTests
         {
             using var git = new GitTestRepository();
             var lines = Enumerable.Range(1, 20).Select(number => $"line {number}").ToList();
+            lines[1] = "";
+            git.Git("config diff.suppressBlankEmpty true");
             git.Commit("f.txt", string.Join("\n", lines) + "\n", "first");
             lines[2] = "changed 3";
             lines.RemoveRange(14, 2);
@@ -183,6 +185,7 @@ namespace Dorsarel.UnitTests
             Assert.Equal(new[] { "-", "+" }, new[] { rows[7].Prefix, rows[8].Prefix });
             Assert.Equal($"line 15{System.Environment.NewLine}line 16", rows[7].Text);
             Assert.Equal("changed 3", rows[3].Text);
+            Assert.Equal("", rows[1].Text);
         }
 
         [Fact]
