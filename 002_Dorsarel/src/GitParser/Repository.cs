@@ -108,6 +108,7 @@ namespace Dorsarel.GitParser
                 this.OpenRequest(true);
 
                 var hasUnmergedFile = false;
+                var unmergedPaths = new HashSet<string>();
                 var mergeParamCarry = new FileInfo(this.GetNativeGitPath("ORIG_HEAD"));
                 var cherryPickParamCarry = new FileInfo(this.GetNativeGitPath("CHERRY_PICK_HEAD"));
                 // Merge state needs both a head marker file and MERGE_MSG; otherwise unmerged
@@ -128,6 +129,7 @@ namespace Dorsarel.GitParser
                     // character Y is at index 3, and the path is the eleventh field.
                     var change = $"{FileSourceStatus.Unmerged.ToSymbol()}{line[3]}";
                     var fullPath = line.Split(' ', 11)[10];
+                    unmergedPaths.Add(fullPath);
 
                     yield return new FileSource(this.Tab, true, change, fullPath, fullPath.Split(NewLine));
                 }
@@ -149,6 +151,10 @@ namespace Dorsarel.GitParser
                         var change = line.Substring(0, 2);
                         var fullPath = line.Substring(3);
                         var systemPath = fullPath.Split(NewLine);
+
+                        // An unmerged file is listed once, by the first pass.
+                        if(unmergedPaths.Contains(fullPath))
+                            continue;
 
                         yield return new FileSource(this.Tab, false, change, fullPath, systemPath);
 

@@ -78,6 +78,7 @@ namespace Dorsarel.UnitTests
             Assert.True(unmerged.IsUnmerged);
             Assert.Equal("f.txt", unmerged.FullPath);
             Assert.Equal(MergeState.Active, status[1]);
+            Assert.Equal(2, status.Count);
         }
 
         [Fact]
