@@ -89,7 +89,7 @@ namespace Dorsarel.GitParser
                 {
                     // If the command fails, it means the repository is empty (no commits), therefore the
                     // HEAD is undefined.
-                    head = Empty.String;
+                    head = string.Empty;
                 }
 
                 return head;
@@ -660,7 +660,7 @@ namespace Dorsarel.GitParser
         /// with a null character and a rename's other path is an entry of its own.
         /// </summary>
         private static IEnumerable<string> linesFromGitStatusShort(Repository repository, bool autoCRLF, bool nullEnding) =>
-            repository.runGitCommand($"{(autoCRLF ? Empty.String : "-c core.autocrlf=false ")}status --porcelain{(nullEnding ? " -z" : Empty.String)}",
+            repository.runGitCommand($"{(autoCRLF ? string.Empty : "-c core.autocrlf=false ")}status --porcelain{(nullEnding ? " -z" : string.Empty)}",
                                      nullEnding ? '\0' : '\n');
 
         /// <summary>

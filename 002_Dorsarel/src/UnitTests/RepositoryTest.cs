@@ -11,7 +11,7 @@ namespace Dorsarel.UnitTests
         public void HeadIsTheCurrentBranch()
         {
             using var git = new GitTestRepository();
-            Assert.Equal(Empty.String, git.OpenTab().CurrentRepository.Head);
+            Assert.Equal(string.Empty, git.OpenTab().CurrentRepository.Head);
 
             git.Commit("a.txt", "a", "first");
             git.Git("checkout -q -b feature");

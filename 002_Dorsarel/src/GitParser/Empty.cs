@@ -1,7 +1,0 @@
-namespace Dorsarel.GitParser
-{
-    public static class Empty
-    {
-        public const string String = "";
-    }
-}
