@@ -22,7 +22,7 @@ namespace Dorsarel
         private bool isGroupExpanded;
         private bool isDataLoaded;
         private bool isEnabled;
-        private ManualObsevableCollection<TInput> items;
+        private ManualObservableCollection<TInput> items;
         public event PropertyChangedEventHandler PropertyChanged;
         private ScrollViewer scrollViewer;
 
@@ -34,7 +34,7 @@ namespace Dorsarel
             this.view = view;
             this.listBox = listBox;
             this.titleControl = titleControl;
-            Items = new ManualObsevableCollection<TInput>();
+            Items = new ManualObservableCollection<TInput>();
             listBox.ItemsSource = Items;
             listBox.SelectionChanged += (sender, e) => SelectionChanged?.Invoke(sender, e);
         }
@@ -73,7 +73,7 @@ namespace Dorsarel
         public bool IsGroupExpanded { get => isGroupExpanded; set => isGroupExpanded = value; }
         public bool IsDataLoaded { get => isDataLoaded; set => isDataLoaded = value; }
         public bool IsEnabled { get => isEnabled; set => isEnabled = value; }
-        public ManualObsevableCollection<TInput> Items { get => items; private set => items = value; }
+        public ManualObservableCollection<TInput> Items { get => items; private set => items = value; }
         public string Title { get => titleControl.Title; set => titleControl.Title = value; }
         public int Count { get => listBox.Items.Count; }
         public int SelectedIndex { get => listBox.SelectedIndex; set => SetSelection(value); }

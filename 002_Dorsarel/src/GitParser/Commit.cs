@@ -41,8 +41,8 @@ namespace Dorsarel.GitParser
         /// Truncates only when longer than seven characters; a null or short hash comes back
         /// unchanged.
         /// </summary>
-        public string ShortHash => Dorsarel.GitParser.Repository.ShortHashLenght < _hash?.Length
-                                   ? _hash.Substring(0, Dorsarel.GitParser.Repository.ShortHashLenght)
+        public string ShortHash => Repository.ShortHashLength < _hash?.Length
+                                   ? _hash.Substring(0, Repository.ShortHashLength)
                                    : _hash;
 
         public string MergeHash

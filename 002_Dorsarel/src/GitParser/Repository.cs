@@ -26,7 +26,7 @@ namespace Dorsarel.GitParser
         /// Gets how many characters Git uses to represent a commit id.
         /// </summary>
 
-        public const int ShortHashLenght = 7;
+        public const int ShortHashLength = 7;
 
         #endregion
         #region Fields

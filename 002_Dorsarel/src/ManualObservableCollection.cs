@@ -8,7 +8,7 @@ namespace Dorsarel
     /// <summary>
     /// An observable collection whose items are replaced all at once, with one notice of the change.
     /// </summary>
-    public class ManualObsevableCollection<T> : ObservableCollection<T>
+    public class ManualObservableCollection<T> : ObservableCollection<T>
     {
         public void Reset(IEnumerable<T> items)
         {
