@@ -109,11 +109,11 @@ namespace Dorsarel.GitParser
 
                 var hasUnmergedFile = false;
                 var unmergedPaths = new HashSet<string>();
-                var mergeParamCarry = new FileInfo(this.GetNativeGitPath("ORIG_HEAD"));
-                var cherryPickParamCarry = new FileInfo(this.GetNativeGitPath("CHERRY_PICK_HEAD"));
+                var origHeadFile = new FileInfo(this.GetNativeGitPath("ORIG_HEAD"));
+                var cherryPickHeadFile = new FileInfo(this.GetNativeGitPath("CHERRY_PICK_HEAD"));
                 // Merge state needs both a head marker file and MERGE_MSG; otherwise unmerged
                 // files are reported as Caused.
-                var isInMergeState = (mergeParamCarry.Exists || cherryPickParamCarry.Exists)
+                var isInMergeState = (origHeadFile.Exists || cherryPickHeadFile.Exists)
                                      && new FileInfo(this.GetNativeGitPath("MERGE_MSG")).Exists;
 
                 foreach(var line in linesFromGitStatus(this))
@@ -225,7 +225,6 @@ namespace Dorsarel.GitParser
 
         public IEnumerable<Commit> GetAllCommits(CommitsParameters commits)
         {
-            var gravatarHashes = new HashSet<string>();
             this.OpenRequest();
 
             // No push target leaves remote null, which marks every commit as pushed below.
@@ -259,7 +258,7 @@ namespace Dorsarel.GitParser
                 var line = loglinesProvider.Current.Split(Symbol.FieldSeparatorChar);
 
                 // With a push target, a commit is pushed unless the push target lacks it.
-                var isHashAfter = remote.IsNullOrEmpty() || !aheadHashes.Contains(line[0]);
+                var isPushed = remote.IsNullOrEmpty() || !aheadHashes.Contains(line[0]);
                 // Index 8 holds the ref decorations, parsed into tags (group 1) and branches.
                 var tagMatch = Symbol.Regexes.TagOrBranchTags().Match(line[8]);
                 var (tags, branches) = (tagMatch.CaptureValue(1), tagMatch.CaptureValue(Symbol.Regexes.TagOrBranchBranches));
@@ -272,7 +271,7 @@ namespace Dorsarel.GitParser
                     AuthorDate = line[4],
                     Committer = line[5],
                     CommitDate = DateTime.Parse(line[6]),
-                    IsAheadOrigin = !isHashAfter || branches.Length is not 0,
+                    IsAheadOrigin = !isPushed || branches.Length is not 0,
                     Message = line[7],
                     Tags = tags.IsNullOrEmpty()
                         ? null
@@ -301,7 +300,7 @@ namespace Dorsarel.GitParser
         {
             this.OpenRequest();
 
-            foreach(var line in linesInIni(this))
+            foreach(var line in linesFromStashList(this))
             {
                 var item = new Stash();
                 var index = 0;
@@ -485,36 +484,36 @@ namespace Dorsarel.GitParser
 
                     if(performDetailedDiff)
                     {
-                        var diff1 = new diff_match_patch();
-                        var textDifference = diff1.diff_main(removedText, addedText);
+                        var textDiff = new diff_match_patch();
+                        var textDifference = textDiff.diff_main(removedText, addedText);
 
                         // Semantic cleanup merges tiny fragments so highlights follow words rather
                         // than single characters.
-                        diff1.diff_cleanupSemantic(textDifference);
+                        textDiff.diff_cleanupSemantic(textDifference);
 
                         // Removed/added texts have their own char positions, so each side keeps its own position.
                         var removedPosition = 0;
                         var addedPosition = 0;
 
-                        foreach(var item1 in textDifference)
+                        foreach(var fragment in textDifference)
                         {
-                            switch(item1.operation)
+                            switch(fragment.operation)
                             {
                                 case Operation.DELETE:
-                                    removedWords.Add((removedPosition, item1.text.Length));
+                                    removedWords.Add((removedPosition, fragment.text.Length));
 
-                                    removedPosition += item1.text.Length; // move by the length of the deleted text
+                                    removedPosition += fragment.text.Length; // move by the length of the deleted text
                                     break;
 
                                 case Operation.INSERT:
-                                    addedWords.Add((addedPosition, item1.text.Length));
+                                    addedWords.Add((addedPosition, fragment.text.Length));
 
-                                    addedPosition += item1.text.Length; // move by the length of the inserted text
+                                    addedPosition += fragment.text.Length; // move by the length of the inserted text
                                     break;
 
                                 case Operation.EQUAL:
-                                    removedPosition += item1.text.Length; // move by the length of the common text
-                                    addedPosition += item1.text.Length;
+                                    removedPosition += fragment.text.Length; // move by the length of the common text
+                                    addedPosition += fragment.text.Length;
                                     break;
                             }
                         }
@@ -661,14 +660,14 @@ namespace Dorsarel.GitParser
         /// </summary>
         private static IEnumerable<string> linesFromGitStatusShort(Repository repository, bool autoCRLF, bool nullEnding) =>
             repository.runGitCommand($"{(autoCRLF ? string.Empty : "-c core.autocrlf=false ")}status --porcelain{(nullEnding ? " -z" : string.Empty)}",
-                                     nullEnding ? '\0' : '\n');
+                                     nullEnding ? '\0' : NewLine);
 
         /// <summary>
         /// The lines of "stash list", such as "stash@{0}: On main: message", with the id, the
         /// "On branch" part and the message joined by Symbol.FieldSeparatorChar; the message stays
         /// whole.
         /// </summary>
-        private static IEnumerable<string> linesInIni(Repository repository) =>
+        private static IEnumerable<string> linesFromStashList(Repository repository) =>
             repository.runGitCommand("stash list").Select(line => string.Join(Symbol.FieldSeparatorChar, line.Split(": ", 3)));
 
         /// <summary>
@@ -676,7 +675,7 @@ namespace Dorsarel.GitParser
         /// joined by Symbol.FieldSeparatorChar; the lines of message bodies are skipped.
         /// </summary>
         private static IEnumerable<string> logLinesProvider(string logs) =>
-            logs.Split('\n').Where(line => line.Contains(Symbol.FieldSeparatorChar));
+            logs.Split(NewLine).Where(line => line.Contains(Symbol.FieldSeparatorChar));
         #endregion
         #endregion
     }
