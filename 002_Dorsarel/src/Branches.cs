@@ -8,11 +8,11 @@ namespace Dorsarel
 {
     public class Branches : BaseViewModel
     {
-        private ListBoxControllerSynchronizable<Branch> brctrl;
-        private ListBoxControllerSynchronizable<Branch> revctrl;
+        private ListBoxControllerSynchronizable<Branch> branchesctrl;
+        private ListBoxControllerSynchronizable<Branch> remotesctrl;
 
-        public ListBoxControllerSynchronizable<Branch> BranchesControl { get => brctrl; private set => brctrl = value; }
-        public ListBoxControllerSynchronizable<Branch> RemotesControl { get => revctrl; private set => revctrl = value; }
+        public ListBoxControllerSynchronizable<Branch> BranchesControl { get => branchesctrl; private set => branchesctrl = value; }
+        public ListBoxControllerSynchronizable<Branch> RemotesControl { get => remotesctrl; private set => remotesctrl = value; }
 
         public Branches(TabView parentView, Tab tab)
             : base(parentView, tab)
@@ -25,8 +25,8 @@ namespace Dorsarel
             {
                 return delegate (object obj, string val)
                 {
-                    Branch sh = obj as Branch;
-                    return val == null || val.Trim() == "" || (sh.BranchName.IndexOf(val, StringComparison.InvariantCultureIgnoreCase) >= 0);
+                    Branch branch = obj as Branch;
+                    return val == null || val.Trim() == "" || (branch.BranchName.IndexOf(val, StringComparison.InvariantCultureIgnoreCase) >= 0);
                 };
             }
         }

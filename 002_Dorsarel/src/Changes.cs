@@ -28,8 +28,7 @@ namespace Dorsarel
                 return delegate (object obj, string val)
                 {
                     FileSource fd = obj as FileSource;
-                    var match = val == null || val.Trim() == "" || (fd.FullPath.IndexOf(val, StringComparison.InvariantCultureIgnoreCase) >= 0);
-                    return match;
+                    return val == null || val.Trim() == "" || (fd.FullPath.IndexOf(val, StringComparison.InvariantCultureIgnoreCase) >= 0);
                 };
             }
         }

@@ -10,12 +10,12 @@ namespace Dorsarel
 {
     public class Stashes : BaseViewModel
     {
-        private ListBoxControllerSynchronizable<FileSource> lsctrl;
-        private ListBoxControllerSynchronizable<Stash> stctrl;
+        private ListBoxControllerSynchronizable<FileSource> filesctrl;
+        private ListBoxControllerSynchronizable<Stash> stashesctrl;
         private List<FileSource> changedFiles;
 
-        public ListBoxControllerSynchronizable<FileSource> ChangedFilesControl { get => lsctrl; private set => lsctrl = value; }
-        public ListBoxControllerSynchronizable<Stash> StashesControl { get => stctrl; private set => stctrl = value; }
+        public ListBoxControllerSynchronizable<FileSource> ChangedFilesControl { get => filesctrl; private set => filesctrl = value; }
+        public ListBoxControllerSynchronizable<Stash> StashesControl { get => stashesctrl; private set => stashesctrl = value; }
 
         private List<FileSource> currentChangedFiles { get => changedFiles; set => changedFiles = value; }
 

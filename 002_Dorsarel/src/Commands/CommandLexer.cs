@@ -53,7 +53,7 @@ namespace Dorsarel.Commands
         /// matches neither branch.
         /// </summary>
         public static readonly Parser<char, ValueTuple<ArgumentNameAstNode, ArgumentValueAstNode>> Parameter = Try(FullParameter)
-            .Or(ParameterValue.Select(v1 => new ValueTuple<ArgumentNameAstNode, ArgumentValueAstNode>(new ArgumentNameAstNode(null, null), v1)));
+            .Or(ParameterValue.Select(parameterValue => new ValueTuple<ArgumentNameAstNode, ArgumentValueAstNode>(new ArgumentNameAstNode(null, null), parameterValue)));
 
         public static readonly Parser<char, IEnumerable<ValueTuple<ArgumentNameAstNode, ArgumentValueAstNode>>> ParameterList = Parameter.AtLeastOnce();
         public static readonly Parser<char, CommandAstNode> CommandWithoutParameters = Map((commandName, parameters) => new CommandAstNode(commandName.Name, parameters), CommandName, Return(new List<(ArgumentNameAstNode, ArgumentValueAstNode)>()));

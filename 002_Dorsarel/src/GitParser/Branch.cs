@@ -27,7 +27,7 @@ namespace Dorsarel.GitParser
         /// <summary>
         /// Pairs a listing prefix with the status flag it sets.
         /// </summary>
-        protected static readonly (string Prefix, Status Sts)[] Statuses = { (CurrentPrefix, Status.Current), (CheckedOutPrefix, Status.CheckedOut) };
+        protected static readonly (string Prefix, Status Flag)[] Statuses = { (CurrentPrefix, Status.Current), (CheckedOutPrefix, Status.CheckedOut) };
         private string _identity;
         private string _fullPath;
         private string _directory;
@@ -44,9 +44,9 @@ namespace Dorsarel.GitParser
         /// </summary>
         public Branch(string listingLine, bool isRemote)
         {
-            foreach(var (prefix, sts) in Statuses)
+            foreach(var (prefix, flag) in Statuses)
                 if(listingLine.StartsWith(prefix))
-                    State |= sts;
+                    State |= flag;
 
             // Every listing prefix is two characters wide.
             FullPath = listingLine.Substring(CurrentPrefix.Length);
