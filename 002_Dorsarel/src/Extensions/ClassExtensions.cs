@@ -61,7 +61,7 @@ namespace Dorsarel.Extensions
         /// <summary>
         /// Drops the backslash before an escaped single quote, backslash or double quote.
         /// </summary>
-        public static string UnescapeSBQ(this string value) => Regex.Replace(value, @"\\(['\\""])", "$1");
+        public static string UnescapeQuotesAndBackslashes(this string value) => Regex.Replace(value, @"\\(['\\""])", "$1");
 
         /// <summary>
         /// Every capture of a group, joined by ", ".

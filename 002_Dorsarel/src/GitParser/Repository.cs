@@ -319,7 +319,7 @@ namespace Dorsarel.GitParser
                             break;
 
                         case 2:
-                            item.Message = part.Trim().UnescapeSBQ();
+                            item.Message = part.Trim().UnescapeQuotesAndBackslashes();
                             break;
 
                         default:
