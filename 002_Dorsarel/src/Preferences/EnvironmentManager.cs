@@ -35,7 +35,7 @@ namespace Dorsarel.Preferences
         public static PersistentSettings Settings => settings ?? PersistentSettings.Load(SettingsFilePath) ?? new PersistentSettings();
 
         public const string ConsoleHistoryFileName = "Console{0}.history";
-        public static readonly string ConsoleHistoryFilePath = Path.Combine(ApplicationDataPath, Path.Combine(ApplicationDataPath, ConsoleHistoryFileName));
+        public static readonly string ConsoleHistoryFilePath = Path.Combine(ApplicationDataPath, ConsoleHistoryFileName);
 
         /// <summary>
         /// The state of the default folder (the first non-blank argument, else the current
