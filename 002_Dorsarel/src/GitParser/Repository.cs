@@ -238,7 +238,7 @@ namespace Dorsarel.GitParser
             // The commits that the push target lacks, listed once.
             var aheadHashes = remote.IsNullOrEmpty() ? null : this.runGitCommand($"rev-list --branches --tags --not {remote}").ToHashSet();
 
-            using var loglinesProvider = logLinesProvider(logs).GetEnumerator();
+            using var logLines = logLinesProvider(logs).GetEnumerator();
             // The first item always stands for the working tree, even with no history.
             yield return new Commit
             {
@@ -253,26 +253,26 @@ namespace Dorsarel.GitParser
                 Tags = null,
             };
 
-            while (loglinesProvider.MoveNext())
+            while (logLines.MoveNext())
             {
-                var line = loglinesProvider.Current.Split(Symbol.FieldSeparatorChar);
+                var fields = logLines.Current.Split(Symbol.FieldSeparatorChar);
 
                 // With a push target, a commit is pushed unless the push target lacks it.
-                var isPushed = remote.IsNullOrEmpty() || !aheadHashes.Contains(line[0]);
+                var isPushed = remote.IsNullOrEmpty() || !aheadHashes.Contains(fields[0]);
                 // Index 8 holds the ref decorations, parsed into tags (group 1) and branches.
-                var tagMatch = Symbol.Regexes.TagOrBranchTags().Match(line[8]);
+                var tagMatch = Symbol.Regexes.TagOrBranchTags().Match(fields[8]);
                 var (tags, branches) = (tagMatch.CaptureValue(1), tagMatch.CaptureValue(Symbol.Regexes.TagOrBranchBranches));
 
                 yield return new Commit
                 {
-                    Hash = line[0],
-                    MergeHash = line[1],
-                    Author = line[3],
-                    AuthorDate = line[4],
-                    Committer = line[5],
-                    CommitDate = DateTime.Parse(line[6]),
+                    Hash = fields[0],
+                    MergeHash = fields[1],
+                    Author = fields[3],
+                    AuthorDate = fields[4],
+                    Committer = fields[5],
+                    CommitDate = DateTime.Parse(fields[6]),
                     IsAheadOrigin = !isPushed || branches.Length is not 0,
-                    Message = line[7],
+                    Message = fields[7],
                     Tags = tags.IsNullOrEmpty()
                         ? null
                         : tags.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries).ToList(),
